@@ -1,0 +1,54 @@
+using System;
+
+using System.Runtime.InteropServices;
+using System.Reflection;
+
+using mshtml;
+
+namespace SHDocVw
+{
+    [ComImport]
+    [TypeIdentifier]
+    [Guid("D30C1661-CDAF-11D0-8A3E-00C04FC9E26E")]
+    [DefaultMember("Name")]
+    public interface IWebBrowser2 : IWebBrowserApp, IWebBrowser
+    {
+        // Properties
+        [DispId(203)]
+        [return: MarshalAs(UnmanagedType.IDispatch)]
+        object Document
+        {
+            [DispId(203)]
+            [return: MarshalAs(UnmanagedType.IDispatch)]
+            get;
+        }
+
+        string LocationName
+        {
+            [DispId(210)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+
+        string LocationURL
+        {
+            [DispId(211)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+
+        [DispId(-515)]
+        int HWND
+        {
+            [DispId(-515)]
+            get;
+        }
+
+        string FullName
+        {
+            [DispId(400)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+    }
+}

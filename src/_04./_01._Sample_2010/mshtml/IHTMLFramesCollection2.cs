@@ -1,0 +1,22 @@
+namespace mshtml
+{
+	using System.Runtime.InteropServices;
+	using System.Reflection;
+
+	[Guid("332C4426-26CB-11D0-B483-00C04FD90119")]
+	[TypeIdentifier]
+	[ComImport]
+	[DefaultMember("item")]
+	public interface IHTMLFramesCollection2
+	{
+		[DispId(0)]
+		[return: MarshalAs(UnmanagedType.Struct)]
+		object item([In][MarshalAs(UnmanagedType.Struct)] ref object pvarIndex);
+
+		int length
+		{
+			[DispId(1001)]
+			get;
+		}
+	}
+}
