@@ -12,6 +12,7 @@ namespace TALROREL
     using HtmlAgilityPack;
     using SHDocVw;
     using System.Xml;
+    using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 
     public partial class ORManager : Form
     {
@@ -132,6 +133,39 @@ namespace TALROREL
                 }
             }
             InspectMe();
+        }
+
+        private void InspectMe()
+        {
+            WindowState = FormWindowState.Minimized;
+            foreach (var item in hwnd)
+            {
+                EnableWindow((nint)item, false);
+            }
+            foreach (HTMLDocumentEvents2_Event evt in objLstEvt)
+            {
+                evt.onclick += new HTMLDocumentEvents2_onclickEventHandler(iFrameEvent_onclick);
+                evt.onmouseup += new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
+            }
+            MouseHook.MouseAction += new EventHandler(Event);
+            MouseHook.Start();
+        }
+
+        private void HotKeyManager_HotKeyPressed(object sender, HotKeyEventArgs e)
+        {
+            MouseHook.MouseAction -= new EventHandler(Event);
+            MouseHook.Stop();
+            foreach (var item in hwnd)
+            {
+                EnableWindow((nint)item, true);
+            }
+            foreach (HTMLDocumentEvents2_Event evt in objLstEvt)
+            {
+                evt.onclick -= new HTMLDocumentEvents2_onclickEventHandler(iFrameEvent_onclick);
+                evt.onmouseup -= new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
+            }
+            HotKeyManager.HotKeyPressed -= new EventHandler<HotKeyEventArgs>(HotKeyManager_HotKeyPressed);
+            EnableWind();
         }
         private void Event(object sender, EventArgs e)
         {

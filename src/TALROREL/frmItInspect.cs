@@ -111,6 +111,38 @@ namespace Web_Sniffer
       InspectMeInitiator();
     }
 
+    private void InspectMeInitiator()
+    {
+      foreach (HTMLDocumentEvents2_Event evt in objLstEvt)
+      {
+        evt.onmouseover += new HTMLDocumentEvents2_onmouseoverEventHandler(iEvent_onmouseover);
+        evt.onmouseout += new HTMLDocumentEvents2_onmouseoutEventHandler(item_onmouseout);
+        evt.onclick += new HTMLDocumentEvents2_onclickEventHandler(ievt);
+        evt.onmouseup += new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
+      }
+    }
+
+    private void HotKeyManager_HotKeyPressed(object sender, HotKeyEventArgs e)
+    {
+      if (gblele != null)
+        SetText(gblele);
+      foreach (HTMLDocumentEvents2_Event evt in objLstEvt)
+      {
+        evt.onmouseover -= new HTMLDocumentEvents2_onmouseoverEventHandler(iEvent_onmouseover);
+        evt.onmouseout -= new HTMLDocumentEvents2_onmouseoutEventHandler(item_onmouseout);
+        evt.onclick -= new HTMLDocumentEvents2_onclickEventHandler(ievt);
+        evt.onmouseup -= new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
+      }
+      HotKeyManager.HotKeyPressed -= HotKeyManager_HotKeyPressed;
+      EnableWind();
+    }
+
+    private void frmItInspect_FormClosed(object sender, FormClosedEventArgs e)
+    {
+      Program.isfrmInspectOpen = false;
+      HotKeyManager.HotKeyPressed -= HotKeyManager_HotKeyPressed;
+    }
+
     private void MainWindow_onmouseup(IHTMLEventObj pEvtObj)
     {
       pEvtObj.cancelBubble = true;

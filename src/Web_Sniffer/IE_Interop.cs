@@ -51,4 +51,25 @@ namespace SHDocVw
             get;
         }
     }
+
+    [ComImport]
+    [TypeIdentifier]
+    [Guid("0002DF05-0000-0000-C000-000000000046")]
+    public interface IWebBrowserApp
+    {
+    }
+
+    [ComImport]
+    [TypeIdentifier]
+    [Guid("EAB22AC1-30C1-11CF-A7EB-0000C05BAE0B")]
+    public interface IWebBrowser
+    {
+    }
+
+    [ComImport]
+    [TypeIdentifier]
+    [Guid("D30C1661-CDAF-11D0-8A3E-00C04FC9E26E")]
+    public interface WebBrowser : IWebBrowser2
+    {
+    }
 }

@@ -166,7 +166,7 @@ namespace mshtml
     {
         [DispId(-2147417610)]
         [return: MarshalAs(UnmanagedType.Struct)]
-        object getAttribute([In][MarshalAs(UnmanagedType.BStr)] string strAttributeName, [In] int lFlags = 0);
+        dynamic getAttribute([In][MarshalAs(UnmanagedType.BStr)] string strAttributeName, [In] int lFlags = 0);
 
         [DispId(-2147417111)]
         [return: MarshalAs(UnmanagedType.BStr)]
@@ -268,7 +268,7 @@ namespace mshtml
         }
 
         [DispId(-2147417075)]
-        object children
+        dynamic children
         {
             [DispId(-2147417075)]
             [return: MarshalAs(UnmanagedType.IDispatch)]
@@ -276,7 +276,7 @@ namespace mshtml
         }
 
         [DispId(-2147417074)]
-        object all
+        dynamic all
         {
             [DispId(-2147417074)]
             [return: MarshalAs(UnmanagedType.IDispatch)]

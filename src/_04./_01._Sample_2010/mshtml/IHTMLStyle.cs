@@ -7,7 +7,7 @@ namespace mshtml
 	[ComImport]
 	public interface IHTMLStyle
 	{
-		object backgroundColor
+		dynamic backgroundColor
 		{
 			[DispId(-501)]
 			[return: MarshalAs(UnmanagedType.Struct)]
