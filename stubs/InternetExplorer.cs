@@ -11,30 +11,34 @@ namespace SHDocVw
     using System.Collections.Generic;
     using System.Drawing;
     using System.IO;
+    using System.Reflection;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
     using mshtml;
 
     public class ShellWindows : IEnumerable
     {
-        private static List<BrowserWindow> windows;
+        // The browser windows are made once per page and kept, as IE keeps its pages; IE_PAGES names the open ones.
+        private static readonly Dictionary<string, BrowserWindow> windows = new Dictionary<string, BrowserWindow>();
+        private readonly List<BrowserWindow> open = new List<BrowserWindow>();
 
         public ShellWindows()
         {
-            if (windows == null)
+            string pages = Environment.GetEnvironmentVariable("IE_PAGES") ?? "";
+            foreach (string page in pages.Split(new[] { Path.PathSeparator }, StringSplitOptions.RemoveEmptyEntries))
             {
-                windows = new List<BrowserWindow>();
-                string pages = Environment.GetEnvironmentVariable("IE_PAGES") ?? "";
-                foreach (string page in pages.Split(new[] { Path.PathSeparator }, StringSplitOptions.RemoveEmptyEntries))
+                string path = Path.GetFullPath(page);
+                if (!windows.ContainsKey(path))
                 {
-                    windows.Add(new BrowserWindow(Path.GetFullPath(page), windows.Count));
+                    windows[path] = new BrowserWindow(path, windows.Count);
                 }
+                open.Add(windows[path]);
             }
         }
 
         public IEnumerator GetEnumerator()
         {
-            return windows.GetEnumerator();
+            return open.GetEnumerator();
         }
     }
 
@@ -124,6 +128,13 @@ namespace SHDocVw
             return new HTMLEventObjClass(element, client.X - origin.X, client.Y - origin.Y);
         }
 
+        // The client point at the middle of an element's row.
+        public Point PointOf(object element)
+        {
+            int row = rows.FindIndex(r => r.element == element);
+            return new Point(rows[row].depth * Indent + 8, row * RowHeight + RowHeight / 2 + AutoScrollPosition.Y);
+        }
+
         // The mouse at a client point: onmouseout on the element left, onmouseover on the one reached.
         public void MouseOver(Point client)
         {
@@ -163,7 +174,7 @@ namespace SHDocVw
             }
             Type xplatUI = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI");
             Type msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
-            xplatUI.GetMethod("PostMessage", new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) })
+            xplatUI.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
                 .Invoke(null, new object[] { hWnd, Enum.ToObject(msg, WM_HOTKEY), (IntPtr)id, (IntPtr)((key << 16) | modifiers) });
             return true;
         }

@@ -493,7 +493,7 @@ namespace TALROREL
                             tmpNode = node;
                             break;
                         }
-                        else if (node.InnerHtml != null && element.innerHTML != null && node.InnerHtml.Replace("\"", "").ToLower() == element.innerHTML.Replace("\"", "").ToLower())
+                        else if (node.InnerHtml != null && !string.IsNullOrEmpty(element.innerHTML) && node.InnerHtml.Replace("\"", "").ToLower() == element.innerHTML.Replace("\"", "").ToLower())
                         {
                             tmpNode = node;
                             break;
@@ -1637,8 +1637,8 @@ namespace TALROREL
                         doc1.body.style.border = "thick solid LimeGreen";
                         System.Threading.Thread.Sleep(500);
                         doc1.body.style.border = border;
+                        return;
                     }
-                    return;
                 }
             }
             if (tmpNode == null)
@@ -1862,11 +1862,7 @@ namespace TALROREL
 
             if (result == null)
             {
-
-                foreach (IHTMLElement item in docu.body.children)
-                {
-                    return item;
-                }
+                return null;
             }
 
 

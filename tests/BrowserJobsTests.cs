@@ -1,0 +1,89 @@
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+using static ORManager.Tests.Ui;
+
+namespace ORManager.Tests
+{
+    // Jobs 1, 2, 3 and 9: the OR Manager window with the pages of the stand-in browser.
+    public class BrowserJobsTests
+    {
+        [Fact]
+        public void StartShowsTheTestObjectsRoot() => Run(() =>
+        {
+            var manager = StartORManager();
+            var tree = Field<TreeView>(manager, "trepropTreeView");
+            Assert.Equal("TestObjects", Assert.Single(tree.Nodes.Cast<TreeNode>()).Text);
+            Assert.Equal("", Messages);
+        });
+
+        [Fact]
+        public void AddRecordsTheClickedObjectUnderItsPageAndSelectsIt() => Run(() =>
+        {
+            var manager = StartORManager();
+            Click(manager, "toolstAdd");
+            ClickOn(Browser("form.html"), Element("go"));
+            var tree = Field<TreeView>(manager, "trepropTreeView");
+            Assert.Same(Node(tree, "TestObjects", "Form Page", "go"), tree.SelectedNode);
+            var button = (XmlElement)Field<XmlDocument>(manager, "objXMLDoc").SelectSingleNode("/TestObjects/Page[@name='Form Page']/BUTTON");
+            Assert.Equal("go", button.GetAttribute("name"));
+            Assert.Equal("//input[@type='button']", button.GetAttribute("xpath"));
+        });
+
+        [Fact]
+        public void AddInAFrameRecordsPageFrameAndObjectAndRenamesADuplicate() => Run(() =>
+        {
+            var manager = StartORManager();
+            for (int i = 0; i < 2; i++)
+            {
+                Click(manager, "toolstAdd");
+                ClickOn(Browser("frameset.html"), Element("rightbutton"));
+            }
+            var tree = Field<TreeView>(manager, "trepropTreeView");
+            Assert.Same(Node(tree, "TestObjects", "Frameset Page", "right.html", "rightbutton_1"), tree.SelectedNode);
+            Assert.Contains("Element already exist: Element already exist. An alternate name has been set.", Messages);
+            Assert.Equal(2, Field<XmlDocument>(manager, "objXMLDoc").SelectNodes("/TestObjects/Page/Frame[@src='right.html']/BUTTON").Count);
+        });
+
+        [Fact]
+        public void AddWithNoBrowserSaysSo() => Run(() =>
+        {
+            var manager = StartORManager();
+            System.Environment.SetEnvironmentVariable("IE_PAGES", "");
+            try { Click(manager, "toolstAdd"); }
+            finally { System.Environment.SetEnvironmentVariable("IE_PAGES", Pages); }
+            Assert.Equal("No Browser available: No Browser session is available. Please open the browser and then select add.\n", Messages);
+        });
+
+        [Fact]
+        public void ShiftEscapeLeavesPickModeWithoutAdding() => Run(() =>
+        {
+            var manager = StartORManager();
+            Click(manager, "toolstAdd");
+            ShiftEscape(Browser("form.html"), () => HotKeyHandlers() == null);
+            Assert.Null(HotKeyHandlers());
+            ClickOn(Browser("form.html"), Element("go"));
+            Assert.Empty(Field<XmlDocument>(manager, "objXMLDoc").SelectNodes("//Page"));
+        });
+
+        [Fact]
+        public void LocateBlinksTheObjectOrThePageBodyOrSaysItIsNotFound() => Run(() =>
+        {
+            var manager = StartORManager();
+            Click(manager, "toolstAdd");
+            ClickOn(Browser("iframe.html"), Element("top"));
+            Assert.True(Blinks((object)Element("top"), () => Click(manager, "toolStFind")));
+
+            var tree = Field<TreeView>(manager, "trepropTreeView");
+            tree.SelectedNode = Node(tree, "TestObjects", "Iframe Page");
+            Assert.True(Blinks((object)((dynamic)Browser("iframe.html").Document).body, () => Click(manager, "toolStFind")));
+
+            tree.SelectedNode = Node(tree, "TestObjects", "Iframe Page", "Outside the iframe");
+            var grid = Field<DataGridView>(manager, "dtaObjProps");
+            grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "xpath").Cells[1].Value = "//input[@name='missing']";
+            Click(manager, "toolStFind");
+            Assert.Equal("Object not found: Object could not be found in the browser\n", Messages);
+        });
+    }
+}
