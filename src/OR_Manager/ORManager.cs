@@ -980,7 +980,7 @@ namespace TALROREL
                         }
                     }
                 }
-                else if (objXMLDoc.OuterXml.Length != (File.ReadAllText(objXMLDoc.BaseURI.Replace("file:", "").Replace("///", ""))).Length)
+                else if (objXMLDoc.OuterXml.Length != (File.ReadAllText(new Uri(objXMLDoc.BaseURI).LocalPath)).Length)
                 {
                     if (MessageBox.Show("You have unsaved data. Do you want to save it now?", "Unsaved Data", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -1014,7 +1014,7 @@ namespace TALROREL
                         }
                     }
                 }
-                else if (objXMLDoc.OuterXml.Length != (File.ReadAllText(objXMLDoc.BaseURI.Replace("file:", "").Replace("///", ""))).Length)
+                else if (objXMLDoc.OuterXml.Length != (File.ReadAllText(new Uri(objXMLDoc.BaseURI).LocalPath)).Length)
                 {
                     if (MessageBox.Show("You have unsaved data. Do you want to save it now?", "Unsaved Data", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -1063,7 +1063,7 @@ namespace TALROREL
                 }
                 else
                 {
-                    docname = objXMLDoc.BaseURI;
+                    docname = new Uri(objXMLDoc.BaseURI).LocalPath;
                 }
 
                 string strContent = objXMLDoc.OuterXml;
@@ -1237,13 +1237,13 @@ namespace TALROREL
             if (txtObjUniqName.Text == "")
             {
                 MessageBox.Show("Object Name can not be blank", "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                txtObjUniqName.Text = strObjUniq;
+                txtObjUniqName.Text = trepropTreeView.SelectedNode.Text;
                 return;
             }
             else if (txtObjUniqName.Text == "TestObjects")
             {
                 MessageBox.Show("Cannot set the object name to the predefined parent name.", "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                txtObjUniqName.Text = strObjUniq;
+                txtObjUniqName.Text = trepropTreeView.SelectedNode.Text;
                 return;
             }
 
@@ -1915,7 +1915,7 @@ namespace TALROREL
                         }
                     }
                 }
-                else if (objXMLDoc.OuterXml.Length != (File.ReadAllText(objXMLDoc.BaseURI.Replace("file:", "").Replace("///", ""))).Length)
+                else if (objXMLDoc.OuterXml.Length != (File.ReadAllText(new Uri(objXMLDoc.BaseURI).LocalPath)).Length)
                 {
                     DialogResult dlgResult = MessageBox.Show("You might lost unsaved data. Do you want to save it now?", "Unsaved Data", MessageBoxButtons.YesNoCancel);
                     if (dlgResult == DialogResult.Yes)
