@@ -51,8 +51,7 @@ namespace ORManager.Tests
         {
             var manager = StartORManager();
             System.Environment.SetEnvironmentVariable("IE_PAGES", "");
-            try { Click(manager, "toolstAdd"); }
-            finally { System.Environment.SetEnvironmentVariable("IE_PAGES", Pages); }
+            Click(manager, "toolstAdd");
             Assert.Equal("No Browser available: No Browser session is available. Please open the browser and then select add.\n", Messages);
         });
 

@@ -24,6 +24,7 @@ namespace ORManager.Tests
         public static DialogResult Answer = DialogResult.No;
         public static string FileName;
         public static Action<Form> OnDialog;
+        private static bool answering;
         private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
 
         static Ui()
@@ -55,6 +56,7 @@ namespace ORManager.Tests
                 Answer = DialogResult.No;
                 FileName = null;
                 OnDialog = null;
+                Environment.SetEnvironmentVariable("IE_PAGES", Pages);
                 typeof(TALROREL.HotKeyManager).GetField("HotKeyPressed", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
                 TALROREL.MouseHook.Stop();
                 try { test(); }
@@ -90,9 +92,15 @@ namespace ORManager.Tests
                 Field<ComboBox>(files, "fileNameComboBox").Text = FileName;
                 Field<Button>(files, "openSaveButton").PerformClick();
             }
-            else
+            else if (!answering && OnDialog != null)
             {
-                OnDialog?.Invoke(dialog);
+                // Answered from the message loop, not from the timer, which does not tick again while it runs.
+                answering = true;
+                dialog.BeginInvoke(new Action(() =>
+                {
+                    try { OnDialog(dialog); }
+                    finally { answering = false; }
+                }));
             }
         }
 
