@@ -179,6 +179,12 @@ namespace SHDocVw
             return true;
         }
 
+        // The pointer entering the window gives it the keyboard, so that a hot key can be pressed in it while picking.
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            Focus();
+        }
+
         protected override void OnMouseMove(MouseEventArgs e)
         {
             MouseOver(e.Location);

@@ -29,6 +29,7 @@ namespace ORManager.Tests
             var button = (XmlElement)Field<XmlDocument>(manager, "objXMLDoc").SelectSingleNode("/TestObjects/Page[@name='Form Page']/BUTTON");
             Assert.Equal("go", button.GetAttribute("name"));
             Assert.Equal("//input[@type='button']", button.GetAttribute("xpath"));
+            Assert.Equal("//html[1]//body[1]//input[3]", button.GetAttribute("system0x20xpath"));
         });
 
         [Fact]

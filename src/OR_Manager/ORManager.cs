@@ -319,6 +319,7 @@ namespace TALROREL
                             }
                         }
                     }
+                    GetWorkingXPath();
                     dicObjAttrs.Add("xpath", getXPath(oie));
                     dicObjAttrs.Add("system xpath", strSystemXPath);
                     AddToXML(oie);
