@@ -38,6 +38,7 @@ namespace ORManager.Tests
             Assert.Equal("thin solid LimeGreen", Element("go").style.border);
             Assert.Equal("transparent", Element("user").style.backgroundColor);
             ShiftEscape(browser, () => HotKeyHandlers() == null);
+            Assert.Null(Element("go").style.border);
             var grid = Field<DataGridView>(spy, "dataGridView1");
             Assert.Equal(new[] { "class name", "id", "class", "type", "html tag", "disabled", "name", "maxlength", "value", "alt", "href", "src", "text", "innerhtml", "outerhtml", "xpath", "system xpath" },
                 grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));

@@ -125,7 +125,13 @@ namespace Web_Sniffer
     private void HotKeyManager_HotKeyPressed(object sender, HotKeyEventArgs e)
     {
       if (gblele != null)
+      {
+        if (gblele.tagName.ToLower() == "input" && IsValueExist(gblele, "type").ToLower() == "text")
+          gblele.style.backgroundColor = "transparent";
+        else
+          gblele.style.border = objectBorder;
         SetText(gblele);
+      }
       foreach (HTMLDocumentEvents2_Event evt in objLstEvt)
       {
         evt.onmouseover -= new HTMLDocumentEvents2_onmouseoverEventHandler(iEvent_onmouseover);
