@@ -29,7 +29,6 @@ namespace ORManager.Tests
 
         static Ui()
         {
-            Environment.SetEnvironmentVariable("IE_PAGES", Pages);
             Environment.CurrentDirectory = Dir;
             Thread thread = new Thread(() =>
             {
