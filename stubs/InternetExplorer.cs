@@ -150,7 +150,8 @@ namespace SHDocVw
         // A left button down at a client point: onmousedown, then every low-level mouse hook.
         public void MouseDownAt(Point client)
         {
-            RowAt(client)?.Document.RaiseMouseDown(EventAt(RowAt(client), client));
+            HTMLElementClass element = RowAt(client);
+            element?.Document.RaiseMouseDown(EventAt(element, client));
             Point screen = PointToScreen(client);
             StandInMouseDown(screen.X, screen.Y);
         }
