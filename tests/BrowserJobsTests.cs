@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -36,15 +37,44 @@ namespace ORManager.Tests
         public void AddInAFrameRecordsPageFrameAndObjectAndRenamesADuplicate() => Run(() =>
         {
             var manager = StartORManager();
-            for (int i = 0; i < 2; i++)
+            dynamic right = Element("rightbutton").document;
+            try
             {
-                Click(manager, "toolstAdd");
-                ClickOn(Browser("frameset.html"), Element("rightbutton"));
+                for (int i = 0; i < 2; i++)
+                {
+                    Click(manager, "toolstAdd");
+                    ClickOn(Browser("frameset.html"), Element("rightbutton"));
+                    right.domain = "right.example"; // as a frame's script may set it: the frame's page is still found
+                }
+            }
+            finally
+            {
+                right.domain = "frameset.html";
             }
             var tree = Field<TreeView>(manager, "trepropTreeView");
             Assert.Same(Node(tree, "TestObjects", "Frameset Page", "right.html", "rightbutton_1"), tree.SelectedNode);
             Assert.Contains("Element already exist: Element already exist. An alternate name has been set.", Messages);
             Assert.Equal(2, Field<XmlDocument>(manager, "objXMLDoc").SelectNodes("/TestObjects/Page/Frame[@src='right.html']/BUTTON").Count);
+        });
+
+        [Fact]
+        public void AddTakesTheXPathFromAnAttributeOrTheTextEvenWithApostrophes() => Run(() =>
+        {
+            var manager = StartORManager();
+            var browser = Browser("iframe.html");
+            var elements = ((IEnumerable)((dynamic)browser.Document).body.all).Cast<object>().ToList();
+            foreach (int i in new[] { 2, 3, 5 })
+            {
+                Click(manager, "toolstAdd");
+                ClickOn(browser, elements[i]);
+            }
+            var page = Field<XmlDocument>(manager, "objXMLDoc").SelectSingleNode("/TestObjects/Page[@name='Iframe Page']");
+            Assert.Equal(new[] { "//p[text()=\"Don't stop\"]", "/html[1]/body[1]/p[3]", "//input[@onclick=\"go('x')\"]" }, page.ChildNodes.Cast<XmlElement>().Select(e => e.GetAttribute("xpath")));
+
+            var tree = Field<TreeView>(manager, "trepropTreeView");
+            tree.SelectedNode = Node(tree, "TestObjects", "Iframe Page", "Don't stop");
+            Field<DataGridView>(manager, "dtaObjProps").Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "id").Cells[1].Value = "stop";
+            Assert.Equal("stop", ((XmlElement)page.FirstChild).GetAttribute("id"));
         });
 
         [Fact]

@@ -68,6 +68,10 @@ namespace ORManager.Tests
             }
             Assert.Equal("Error!: Object Name can not be blank\nError!: Cannot set the object name to the predefined parent name.\nDuplicate objectt: Element already exist. Try again.\n", Messages);
             Assert.Equal("Go button", tree.SelectedNode.Text);
+
+            tree.SelectedNode = Node(tree, "TestObjects", "Frameset Page", "right.html", "Right button");
+            Rename(manager, "Right");
+            Assert.NotNull(Xml(manager).SelectSingleNode("//Frame[@strObjUniq='right.html']/BUTTON[@strObjUniq='Right']"));
         });
 
         [Fact]
@@ -108,6 +112,15 @@ namespace ORManager.Tests
             Assert.Same(link, Node(tree, "TestObjects", "Frameset Page", "Next page"));
             Assert.NotNull(Xml(manager).SelectSingleNode("//Page[@strObjUniq='Frameset Page']/LINK[@strObjUniq='Next page']"));
             Assert.Null(Xml(manager).SelectSingleNode("//Page[@strObjUniq='Form Page']/LINK"));
+
+            tree.SelectedNode = link;
+            DropOn(manager, tree, Node(tree, "TestObjects", "Frameset Page", "right.html", "Right button"));
+            Assert.Same(link, Node(tree, "TestObjects", "Frameset Page", "right.html", "Next page"));
+            Assert.NotNull(Xml(manager).SelectSingleNode("//Frame[@strObjUniq='right.html']/LINK[@strObjUniq='Next page']"));
+            tree.SelectedNode = link;
+            DropOn(manager, tree, Node(tree, "TestObjects", "Form Page"));
+            Assert.Same(link, Node(tree, "TestObjects", "Form Page", "Next page"));
+            Assert.Null(Xml(manager).SelectSingleNode("//Frame/LINK"));
         });
 
         private static void DropOn(TALROREL.ORManager manager, TreeView tree, TreeNode target)
@@ -153,6 +166,21 @@ namespace ORManager.Tests
             Assert.Equal(File.ReadAllText(path), File.ReadAllText(copy));
             Assert.Equal("OR Manager - [" + copy + "]", manager.Text);
             Assert.Equal("", Messages);
+        });
+
+        [Fact]
+        public void OpenCancelledOrOfAFileThatIsNotXmlKeepsTheRepository() => Run(() =>
+        {
+            var manager = StartORManager();
+            string path = OpenRepository(manager);
+            FileName = null;
+            Click(manager, "openToolStripMenuItem");
+            FileName = Path.Combine(Dir, "pages", "form.html");
+            Click(manager, "openToolStripMenuItem");
+            Assert.Contains(": Unable to open the OR at given document path.\n", Messages);
+            Assert.Equal("OR Manager - [" + path + "]", manager.Text);
+            Assert.Same(Xml(manager), Field<XmlElement>(manager, "xmlDocEle").OwnerDocument);
+            Assert.Equal(2, Xml(manager).SelectNodes("//Page").Count);
         });
 
         [Fact]

@@ -102,6 +102,7 @@ namespace TALROREL
 
         private void toolstAdd_Click(object sender, EventArgs e)
         {
+            HotKeyManager.HotKeyPressed -= new EventHandler<HotKeyEventArgs>(HotKeyManager_HotKeyPressed);
             HotKeyManager.HotKeyPressed += new EventHandler<HotKeyEventArgs>(HotKeyManager_HotKeyPressed);
             blnEvtOccurred = false;
             objLstEvt.Clear();
@@ -144,9 +145,12 @@ namespace TALROREL
             }
             foreach (HTMLDocumentEvents2_Event evt in objLstEvt)
             {
+                evt.onclick -= new HTMLDocumentEvents2_onclickEventHandler(iFrameEvent_onclick);
+                evt.onmouseup -= new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
                 evt.onclick += new HTMLDocumentEvents2_onclickEventHandler(iFrameEvent_onclick);
                 evt.onmouseup += new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
             }
+            MouseHook.MouseAction -= new EventHandler(Event);
             MouseHook.MouseAction += new EventHandler(Event);
             MouseHook.Start();
         }
@@ -170,6 +174,7 @@ namespace TALROREL
         private void Event(object sender, EventArgs e)
         {
             MouseHook.MouseAction -= new EventHandler(Event);
+            MouseHook.Stop();
             WindowState = FormWindowState.Normal;
             System.Threading.Thread.Sleep(1000);
             foreach (var item in hwnd)
@@ -186,6 +191,12 @@ namespace TALROREL
                     break;
                 }
             }
+            foreach (HTMLDocumentEvents2_Event evt in objLstEvt)
+            {
+                evt.onclick -= new HTMLDocumentEvents2_onclickEventHandler(iFrameEvent_onclick);
+                evt.onmouseup -= new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
+            }
+            HotKeyManager.HotKeyPressed -= new EventHandler<HotKeyEventArgs>(HotKeyManager_HotKeyPressed);
             if (point == null)
             {
                 MessageBox.Show("Error occurred!!! Object could not be added", "Fatal Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -509,14 +520,14 @@ namespace TALROREL
                             {
                                 if (attr.Name != "" || attr.Value != "")
                                 {
-                                    if (rootNode.SelectSingleNode("//" + tmpNode.Name.ToLower() + "[@" + attr.Name + "='" + attr.Value + "']").OuterHtml == tmpNode.OuterHtml)
+                                    if (rootNode.SelectSingleNode("//" + tmpNode.Name.ToLower() + "[@" + attr.Name + "=" + XPathLiteral(attr.Value) + "]").OuterHtml == tmpNode.OuterHtml)
                                     {
-                                        strXPath = "//" + tmpNode.Name.ToLower() + "[@" + attr.Name + "='" + attr.Value + "']";
+                                        strXPath = "//" + tmpNode.Name.ToLower() + "[@" + attr.Name + "=" + XPathLiteral(attr.Value) + "]";
                                         break;
                                     }
-                                    if (rootNode.SelectSingleNode("//" + tmpNode.Name.ToLower() + "[contains(@" + attr.Name + ",'" + attr.Value + "')]").OuterHtml == tmpNode.OuterHtml)
+                                    if (rootNode.SelectSingleNode("//" + tmpNode.Name.ToLower() + "[contains(@" + attr.Name + "," + XPathLiteral(attr.Value) + ")]").OuterHtml == tmpNode.OuterHtml)
                                     {
-                                        strXPath = "//" + tmpNode.Name.ToLower() + "[contains(@" + attr.Name + ",'" + attr.Value + "')]";
+                                        strXPath = "//" + tmpNode.Name.ToLower() + "[contains(@" + attr.Name + "," + XPathLiteral(attr.Value) + ")]";
                                         break;
                                     }
                                 }
@@ -524,14 +535,14 @@ namespace TALROREL
                         }
                         if (strXPath == "" && tmpNode.InnerText.Length != 0)
                         {
-                            if (rootNode.SelectSingleNode("//" + tmpNode.Name.ToLower() + "[text()='" + tmpNode.InnerText + "']").OuterHtml == tmpNode.OuterHtml)
+                            if (rootNode.SelectSingleNode("//" + tmpNode.Name.ToLower() + "[text()=" + XPathLiteral(tmpNode.InnerText) + "]")?.OuterHtml == tmpNode.OuterHtml)
                             {
-                                strXPath = "//" + tmpNode.Name.ToLower() + "[text()='" + tmpNode.InnerText + "']";
+                                strXPath = "//" + tmpNode.Name.ToLower() + "[text()=" + XPathLiteral(tmpNode.InnerText) + "]";
                                 break;
                             }
-                            if (rootNode.SelectSingleNode("//" + tmpNode.Name.ToLower() + "[contains(text(),'" + tmpNode.InnerText + "')]").OuterHtml == tmpNode.OuterHtml)
+                            if (rootNode.SelectSingleNode("//" + tmpNode.Name.ToLower() + "[contains(text()," + XPathLiteral(tmpNode.InnerText) + ")]")?.OuterHtml == tmpNode.OuterHtml)
                             {
-                                strXPath = "//" + tmpNode.Name.ToLower() + "[contains(text(),'" + tmpNode.InnerText + "')]";
+                                strXPath = "//" + tmpNode.Name.ToLower() + "[contains(text()," + XPathLiteral(tmpNode.InnerText) + ")]";
                                 break;
                             }
                         }
@@ -546,6 +557,20 @@ namespace TALROREL
             }
 
             return strXPath;
+        }
+
+        // A value as an XPath string literal: in apostrophes, in quotes when it holds an apostrophe, joined by concat() when it holds both.
+        public static string XPathLiteral(string value)
+        {
+            if (!value.Contains("'"))
+            {
+                return "'" + value + "'";
+            }
+            if (!value.Contains("\""))
+            {
+                return "\"" + value + "\"";
+            }
+            return "concat('" + value.Replace("'", "',\"'\",'") + "')";
         }
 
         public void saveToLocal(IHTMLElement ie)
@@ -564,7 +589,7 @@ namespace TALROREL
             IHTMLDocument2 itm = null;
             foreach (var item in objLstDoc)
             {
-                if (item.domain == ((IHTMLDocument2)objEle.document).domain)
+                if (item.domain == ((IHTMLDocument2)objEle.document).domain || item.url == ((IHTMLDocument2)objEle.document).referrer)
                 {
                     itm = item;
                     break;
@@ -618,7 +643,7 @@ namespace TALROREL
                 {
                     blnFrame = false;
                     XmlElement objframe = null;
-                    nodelist = objPage.SelectNodes("//Frame");
+                    nodelist = objPage.SelectNodes("Frame");
                     if (nodelist.Count != 0)
                     {
                         foreach (XmlElement item in nodelist)
@@ -639,7 +664,7 @@ namespace TALROREL
                         objframe.SetAttribute("src", tmpele.getAttribute("src", 0));
                         objframe.SetAttribute("name", IsValueExist(tmpele, "name"));
                         objframe.SetAttribute("target", IsValueExist(tmpele, "target"));
-                        objframe.SetAttribute("xpath", "//*[@src='" + tmpele.getAttribute("src", 0) + "']");
+                        objframe.SetAttribute("xpath", "//*[@src=" + XPathLiteral(tmpele.getAttribute("src", 0)) + "]");
                         objPage.AppendChild(objframe);
                     }
                     objNode = objframe;
@@ -859,11 +884,11 @@ namespace TALROREL
                     {
                         try
                         {
-                            if (rootNode.SelectNodes("//*[@" + dicObjAttrs.ElementAt(i).Key.Replace(" ", "") + "='" + dicObjAttrs.ElementAt(i).Value + "']") != null)
+                            if (rootNode.SelectNodes("//*[@" + dicObjAttrs.ElementAt(i).Key.Replace(" ", "") + "=" + XPathLiteral(dicObjAttrs.ElementAt(i).Value) + "]") != null)
                             {
-                                if (rootNode.SelectNodes("//*[@" + dicObjAttrs.ElementAt(i).Key + "='" + dicObjAttrs.ElementAt(i).Value + "']").Count == 1)
+                                if (rootNode.SelectNodes("//*[@" + dicObjAttrs.ElementAt(i).Key + "=" + XPathLiteral(dicObjAttrs.ElementAt(i).Value) + "]").Count == 1)
                                 {
-                                    strXPath = "//*[@" + dicObjAttrs.ElementAt(i).Key + "='" + dicObjAttrs.ElementAt(i).Value + "']";
+                                    strXPath = "//*[@" + dicObjAttrs.ElementAt(i).Key + "=" + XPathLiteral(dicObjAttrs.ElementAt(i).Value) + "]";
                                     strSystemXPath = rootNode.SelectNodes(strXPath)[0].XPath.Replace("/", "//");
                                     break;
                                 }
@@ -873,9 +898,9 @@ namespace TALROREL
                         {
                             try
                             {
-                                if (rootNode.SelectNodes("//*[" + dicObjAttrs.ElementAt(i).Key.Replace(" ", "") + "()='" + dicObjAttrs.ElementAt(i).Value + "']").Count == 1)
+                                if (rootNode.SelectNodes("//*[" + dicObjAttrs.ElementAt(i).Key.Replace(" ", "") + "()=" + XPathLiteral(dicObjAttrs.ElementAt(i).Value) + "]").Count == 1)
                                 {
-                                    strXPath = "//*[" + dicObjAttrs.ElementAt(i).Key + "()='" + dicObjAttrs.ElementAt(i).Value + "']";
+                                    strXPath = "//*[" + dicObjAttrs.ElementAt(i).Key + "()=" + XPathLiteral(dicObjAttrs.ElementAt(i).Value) + "]";
                                     strSystemXPath = rootNode.SelectNodes(strXPath)[0].XPath.Replace("/", "//");
                                     break;
                                 }
@@ -1024,14 +1049,23 @@ namespace TALROREL
                 }
             }
 
-            objXMLDoc = new XmlDocument();
             OpenFileDialog ofd = new OpenFileDialog();
             if (ofd.ShowDialog() == DialogResult.OK)
             {
+                objXMLDoc = new XmlDocument();
                 txtObjUniqName.Text = "";
                 dtaObjProps.Rows.Clear();
                 strOpenFileName = ofd.FileName;
-                objXMLDoc.Load(ofd.FileName);
+                try
+                {
+                    objXMLDoc.Load(ofd.FileName);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Unable to open the OR at given document path.");
+                    objXMLDoc = xmlDocEle.OwnerDocument;
+                    return;
+                }
                 xmlDocEle = objXMLDoc.DocumentElement;
                 SetText(null);
                 Text = "OR Manager - [" + ofd.FileName + "]";
@@ -1159,7 +1193,7 @@ namespace TALROREL
                             dtaObjProps.Rows.Add("src", objFrame.GetAttribute("src"));
                             dtaObjProps.Rows.Add("name", objFrame.GetAttribute("name"));
                             dtaObjProps.Rows.Add("target", objFrame.GetAttribute("target"));
-                            dtaObjProps.Rows.Add("xpath", "//*[@src='" + objFrame.GetAttribute("src") + "']");
+                            dtaObjProps.Rows.Add("xpath", "//*[@src=" + XPathLiteral(objFrame.GetAttribute("src")) + "]");
                             return;
                         }
                         else
@@ -1208,12 +1242,12 @@ namespace TALROREL
             {
                 return;
             }
-            string xpath = "//*[@strObjUniq='" + (trepropTreeView.SelectedNode.Text) + "']";
+            string xpath = "//*[@strObjUniq=" + XPathLiteral(trepropTreeView.SelectedNode.Text) + "]";
             TreeNode node = trepropTreeView.SelectedNode;
             while (!node.Parent.Text.Contains("TestObjects"))
             {
                 node = node.Parent;
-                xpath = ("//*[@strObjUniq='" + node.Text + "']" + xpath);
+                xpath = ("//*[@strObjUniq=" + XPathLiteral(node.Text) + "]" + xpath);
             }
             XmlElement objEle = (XmlElement)objXMLDoc.SelectSingleNode(xpath);
             if (objEle != null)
@@ -1290,7 +1324,7 @@ namespace TALROREL
 
                     XmlElement objPage = null;
                     XmlElement objElement = null;
-                    foreach (XmlElement item in lstPages)
+                    foreach (XmlElement item in trepropTreeView.SelectedNode.Parent.ImageIndex == 6 ? objXMLDoc.SelectNodes("//Frame") : lstPages)
                     {
                         // if original name is page name
                         if (item.GetAttribute("strObjUniq").ToLower().Trim() == trepropTreeView.SelectedNode.Parent.Text.ToLower().Trim())
@@ -1371,7 +1405,7 @@ namespace TALROREL
                     XmlElement destObjPage = null;
                     XmlElement copyObj = null;
 
-                    foreach (XmlElement item in lstPages)
+                    foreach (XmlElement item in ndCopy.Parent.ImageIndex == 6 ? objXMLDoc.SelectNodes("//Frame") : lstPages)
                     {
                         // if original name is page name
                         if (item.GetAttribute("strObjUniq").ToLower() == (ndCopy.Parent.Text).ToLower())
@@ -1383,11 +1417,11 @@ namespace TALROREL
 
                     if (nodeAtMouseLocation.ImageIndex == 0)
                     {
-                        destObjPage = (XmlElement)objXMLDoc.SelectSingleNode("//Page[@strObjUniq='" + nodeAtMouseLocation.Text + "']");
+                        destObjPage = (XmlElement)objXMLDoc.SelectSingleNode("//Page[@strObjUniq=" + XPathLiteral(nodeAtMouseLocation.Text) + "]");
                     }
                     else
                     {
-                        foreach (XmlElement item in lstPages)
+                        foreach (XmlElement item in nodeAtMouseLocation.Parent.ImageIndex == 6 ? objXMLDoc.SelectNodes("//Frame") : lstPages)
                         {
                             // if original name is page name
                             if (item.GetAttribute("strObjUniq").ToLower() == (nodeAtMouseLocation.Parent.Text).ToLower())
@@ -1433,7 +1467,7 @@ namespace TALROREL
 
         private void toolstrRemove_Click(object sender, EventArgs e)
         {
-            if (trepropTreeView.SelectedNode.Text == "TestObjects")
+            if (trepropTreeView.SelectedNode == null || trepropTreeView.SelectedNode.Text == "TestObjects")
             {
                 MessageBox.Show("Cannot delete root node", "Error occured while removing node", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -1826,7 +1860,7 @@ namespace TALROREL
         private string ElementExistinXML(XmlElement strPageName, string strObjectType, string strObjectName, string strCheckAttr)
         {
             Boolean blnResult = false;
-            XmlNodeList nodes = strPageName.SelectNodes("//" + strObjectType);
+            XmlNodeList nodes = strPageName.SelectNodes(".//" + strObjectType);
             foreach (XmlElement item in nodes)
             {
                 if (item.GetAttribute(strCheckAttr).ToLower() == strObjectName.ToLower())
@@ -1942,7 +1976,10 @@ namespace TALROREL
                     }
                 }
             }
-            Program.isORManagerOpen = false;
+            if (!e.Cancel)
+            {
+                Program.isORManagerOpen = false;
+            }
         }
 
         private void ORManager_FormClosed(object sender, FormClosedEventArgs e)
