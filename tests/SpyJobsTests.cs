@@ -43,15 +43,25 @@ namespace ORManager.Tests
             Assert.Equal(new[] { "class name", "id", "class", "type", "html tag", "disabled", "name", "maxlength", "value", "alt", "href", "src", "text", "innerhtml", "outerhtml", "xpath", "system xpath" },
                 grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
             Assert.Equal(new[] { "BUTTON", "INPUT", "go", "//*[@name='go']", "//html[1]//body[1]//input[3]" }, new[] { "class name", "html tag", "name", "xpath", "system xpath" }.Select(p => Grid(grid, p)));
+
+            // An object in an iframe, with other browser windows open: its xpath is worked out on its own document.
+            Environment.SetEnvironmentVariable("IE_PAGES", Pages);
+            Click(spy, "InspectMe");
+            HoverOn(Browser("iframe.html"), Element("innerbutton"));
+            ShiftEscape(Browser("iframe.html"), () => HotKeyHandlers() == null);
+            Assert.Equal(new[] { "innerbutton", "//*[@name='innerbutton']", "//html[1]//body[1]//input[1]" }, new[] { "name", "xpath", "system xpath" }.Select(p => Grid(grid, p)));
         });
 
         [Fact]
-        public void InspectWithNoBrowserSaysSo() => Run(() =>
+        public void InspectAndInspectAllWithNoBrowserSaySo() => Run(() =>
         {
-            var spy = OpenSpy(StartORManager());
+            var manager = StartORManager();
             Environment.SetEnvironmentVariable("IE_PAGES", "");
+            Click(manager, "toolStSpy");
+            var spy = Application.OpenForms.OfType<Web_Sniffer.frmItInspect>().Single();
             Click(spy, "InspectMe");
-            Assert.Equal("Session error!: No Browser session is available. Please open the browser and then inspect.\n", Messages);
+            Click(spy, "btnInspectAll");
+            Assert.Equal(string.Concat(Enumerable.Repeat("Session error!: No Browser session is available. Please open the browser and then inspect.\n", 2)), Messages);
         });
 
         [Fact]
@@ -61,7 +71,8 @@ namespace ORManager.Tests
             var tree = Field<TreeView>(spy, "treObjectTree");
             Assert.Equal(new[] { "ELEMENT", "TEXTBOX", "BUTTON", "LINK", "IMAGE", "COMBOBOX", "CHECKBOX", "RADIO", "TABLE" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal(new[] { "username", "pwd" }, Node(tree, "TEXTBOX").Nodes.Cast<TreeNode>().Select(n => n.Text));
-            Assert.Equal("Total objects found: 15", Field<Label>(spy, "lblTotalObjFound").Text);
+            Assert.Equal(new[] { "size" }, Node(tree, "RADIO").Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal("Total objects found: 16", Field<Label>(spy, "lblTotalObjFound").Text);
             Assert.Equal("SELECT", Grid(Field<DataGridView>(spy, "dataGridView1"), "html tag"));
         });
 

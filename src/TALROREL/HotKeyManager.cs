@@ -15,6 +15,7 @@ namespace TALROREL
         [DllImport("user32.dll")]
         private static extern bool RegisterHotKey(IntPtr hWnd, int id, uint fsModifiers, uint vk);
 
+        // The id of the hot key, or 0 when user32 refuses it (another window holds the same keys).
         public static int RegisterHotKey(Keys key, KeyModifiers modifiers)
         {
             if (wnd == null)
@@ -22,8 +23,7 @@ namespace TALROREL
                 wnd = new MessageWindow();
             }
             int id = Interlocked.Increment(ref lastId);
-            RegisterHotKey(wnd.Handle, id, (uint)modifiers, (uint)key);
-            return id;
+            return RegisterHotKey(wnd.Handle, id, (uint)modifiers, (uint)key) ? id : 0;
         }
 
         private class MessageWindow : NativeWindow

@@ -81,6 +81,7 @@ namespace Web_Sniffer
     private void InspectMe_Click(object sender, System.EventArgs e)
     {
       this.WindowState = FormWindowState.Minimized;
+      HotKeyManager.HotKeyPressed -= HotKeyManager_HotKeyPressed;
       HotKeyManager.HotKeyPressed += HotKeyManager_HotKeyPressed;
       dataGridView1.Rows.Clear();
       objLstEvt.Clear();
@@ -115,6 +116,10 @@ namespace Web_Sniffer
     {
       foreach (HTMLDocumentEvents2_Event evt in objLstEvt)
       {
+        evt.onmouseover -= new HTMLDocumentEvents2_onmouseoverEventHandler(iEvent_onmouseover);
+        evt.onmouseout -= new HTMLDocumentEvents2_onmouseoutEventHandler(item_onmouseout);
+        evt.onclick -= new HTMLDocumentEvents2_onclickEventHandler(ievt);
+        evt.onmouseup -= new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
         evt.onmouseover += new HTMLDocumentEvents2_onmouseoverEventHandler(iEvent_onmouseover);
         evt.onmouseout += new HTMLDocumentEvents2_onmouseoutEventHandler(item_onmouseout);
         evt.onclick += new HTMLDocumentEvents2_onclickEventHandler(ievt);
@@ -420,7 +425,7 @@ namespace Web_Sniffer
       strSystemXPath = "";
       List<string> lstproperty = new List<string>();
       HtmlAgilityPack.HtmlDocument htmlDoc = new HtmlAgilityPack.HtmlDocument();
-      htmlDoc.LoadHtml(((IHTMLDocument3)it).documentElement.outerHTML);
+      htmlDoc.LoadHtml(((IHTMLDocument3)gblele.document).documentElement.outerHTML);
       HtmlAgilityPack.HtmlNode rootNode = htmlDoc.DocumentNode;
       for (int i = 0; i < dataGridView1.Rows.Count; i++)
       {
@@ -430,10 +435,10 @@ namespace Web_Sniffer
           {
             try
             {
-              if (rootNode.SelectNodes("//*[@" + dataGridView1["Cell1", i].Value + "='" + dataGridView1["Cell2", i].Value + "']").Count == 1)
+              if (rootNode.SelectNodes("//*[@" + dataGridView1["Cell1", i].Value + "=" + TALROREL.ORManager.XPathLiteral(dataGridView1["Cell2", i].Value.ToString()) + "]").Count == 1)
               {
-                HtmlAgilityPack.HtmlNode node = rootNode.SelectNodes("//*[@" + dataGridView1["Cell1", i].Value + "='" + dataGridView1["Cell2", i].Value + "']")[0];
-                strXPath = "//*[@" + dataGridView1["Cell1", i].Value + "='" + dataGridView1["Cell2", i].Value + "']";
+                HtmlAgilityPack.HtmlNode node = rootNode.SelectNodes("//*[@" + dataGridView1["Cell1", i].Value + "=" + TALROREL.ORManager.XPathLiteral(dataGridView1["Cell2", i].Value.ToString()) + "]")[0];
+                strXPath = "//*[@" + dataGridView1["Cell1", i].Value + "=" + TALROREL.ORManager.XPathLiteral(dataGridView1["Cell2", i].Value.ToString()) + "]";
                 strSystemXPath = rootNode.SelectNodes(strXPath)[0].XPath.Replace("/", "//");
                 break;
               }
@@ -442,10 +447,10 @@ namespace Web_Sniffer
             {
               try
               {
-                if (rootNode.SelectNodes("//*[" + dataGridView1["Cell1", i].Value + "()='" + dataGridView1["Cell2", i].Value + "']").Count == 1)
+                if (rootNode.SelectNodes("//*[" + dataGridView1["Cell1", i].Value + "()=" + TALROREL.ORManager.XPathLiteral(dataGridView1["Cell2", i].Value.ToString()) + "]").Count == 1)
                 {
-                  HtmlAgilityPack.HtmlNode node = rootNode.SelectNodes("//*[" + dataGridView1["Cell1", i].Value + "()='" + dataGridView1["Cell2", i].Value + "']")[0];
-                  strXPath = "//*[" + dataGridView1["Cell1", i].Value + "()='" + dataGridView1["Cell2", i].Value + "']";
+                  HtmlAgilityPack.HtmlNode node = rootNode.SelectNodes("//*[" + dataGridView1["Cell1", i].Value + "()=" + TALROREL.ORManager.XPathLiteral(dataGridView1["Cell2", i].Value.ToString()) + "]")[0];
+                  strXPath = "//*[" + dataGridView1["Cell1", i].Value + "()=" + TALROREL.ORManager.XPathLiteral(dataGridView1["Cell2", i].Value.ToString()) + "]";
                   strSystemXPath = rootNode.SelectNodes(strXPath)[0].XPath.Replace("/", "//");
                   break;
                 }
@@ -524,32 +529,32 @@ namespace Web_Sniffer
       objectBorder = gblele.style.border;
       gblele.style.border = "thin solid LimeGreen";
       Thread.Sleep(500);
-      if (objectBorder != "")
-      {
-        gblele.style.border = objectBorder;
-      }
+      gblele.style.border = objectBorder;
 
       Thread.Sleep(500);
       gblele.style.border = "thin solid LimeGreen";
       Thread.Sleep(500);
 
-      if (objectBorder != "")
-      {
-        gblele.style.border = objectBorder;
-      }
+      gblele.style.border = objectBorder;
 
       this.WindowState = FormWindowState.Normal;
     }
 
     private void button1_Click(object sender, EventArgs e)
     {
-      Custom_XPath cp = new Custom_XPath(strXPath, strSystemXPath, it);
+      Custom_XPath cp = new Custom_XPath(strXPath, strSystemXPath, (IHTMLDocument2)gblele.document);
       cp.ShowDialog();
       txtCustomXPath.Text = cp.MyString;
     }
 
     private void btnInspectAll_Click(object sender, EventArgs e)
     {
+      ReturnDocObj();
+      if (objLstDoc.Count == 0)
+      {
+        MessageBox.Show("No Browser session is available. Please open the browser and then inspect.", "Session error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        return;
+      }
       dataGridView1.Rows.Clear();
       treObjectTree.Nodes.Clear();
 
@@ -571,8 +576,8 @@ namespace Web_Sniffer
       List<string> lstPropName = new List<string>();
       List<string> lstPropValue = new List<string>();
 
-      if (File.Exists(System.Environment.CurrentDirectory + "ObjRep.txt"))
-        File.Delete(System.Environment.CurrentDirectory + "ObjRep.txt");
+      if (File.Exists(Path.Combine(System.Environment.CurrentDirectory, "ObjRep.txt")))
+        File.Delete(Path.Combine(System.Environment.CurrentDirectory, "ObjRep.txt"));
 
       TreeNode btnNd = new TreeNode();
       TreeNode lnkNd = new TreeNode();
@@ -589,6 +594,8 @@ namespace Web_Sniffer
       {
         if (ele.tagName.ToLower() != "script" && ele.tagName.ToLower() != "option" && IsValueExist(ele, "type") != "hidden")
         {
+          strObjType = "";
+          strObjAlias = "";
           if (ele.tagName.ToLower() == "img")
             strObjType = "IMAGE";
           if (ele.tagName.ToLower() == "div" || ele.tagName.ToLower() == "h1" || ele.tagName.ToLower() == "h2" || ele.tagName.ToLower() == "h3" || ele.tagName.ToLower() == "h4" || ele.tagName.ToLower() == "h5" || ele.tagName.ToLower() == "h6" || ele.tagName.ToLower() == "span" || ele.tagName.ToLower() == "li" || ele.tagName.ToLower() == "p" || ele.tagName.ToLower() == "strong" || ele.tagName.ToLower() == "td" || ele.tagName.ToLower() == "tr")
