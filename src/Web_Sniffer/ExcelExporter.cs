@@ -59,25 +59,28 @@ namespace Web_Sniffer
                 else
                 {
                     MessageBox.Show("Custom XPath not available. Please create custom xpaath to use.", "Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
+                    rdoCusXPath.Checked = false;
                 }
             }
         }
 
         private void btnSelectFile_Click(object sender, EventArgs e)
         {
-           OpenFileDialog  FileChooser =new OpenFileDialog();
-            FileChooser.ShowDialog();
-            txtRepository.Text=FileChooser.FileName;
-            strRepo = txtRepository.Text;
+           using OpenFileDialog  FileChooser =new OpenFileDialog();
+            if (FileChooser.ShowDialog() == DialogResult.OK)
+            {
+                txtRepository.Text=FileChooser.FileName;
+                strRepo = txtRepository.Text;
+            }
         }
 
         private void btnCreateRepository_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog ffd = new FolderBrowserDialog();
+            using FolderBrowserDialog ffd = new FolderBrowserDialog();
             ffd.ShowDialog();
             string strFilename = Microsoft.VisualBasic.Interaction.InputBox("Enter file name to create repository", "Repository Name", "test", -1, -1);
             string strDirName = ffd.SelectedPath;
-            if (strDirName != null && strDirName.Length > 0)
+            if (strDirName != null && strDirName.Length > 0 && strFilename.Length > 0)
             {
                 string strConnString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + strDirName + "\\" + strFilename + ".xls;Extended Properties='Excel 12.0;HDR=Yes'";
                 OleDbConnection Conn = new OleDbConnection(strConnString);
@@ -86,6 +89,11 @@ namespace Web_Sniffer
                     Conn.Open();
                     OleDbCommand createSchemaCmd = new OleDbCommand("CREATE TABLE [ObjectRepository] ([PropertyName] string, [PropertyValue] MEMO)", Conn);
                     createSchemaCmd.ExecuteNonQuery();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Error occurred: " + ex.Message);
+                    return;
                 }
                 finally
                 {
