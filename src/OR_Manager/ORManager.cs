@@ -163,13 +163,19 @@ namespace TALROREL
             {
                 EnableWindow((nint)item, true);
             }
+            RemovePickHandlers();
+            HotKeyManager.HotKeyPressed -= new EventHandler<HotKeyEventArgs>(HotKeyManager_HotKeyPressed);
+            EnableWind();
+        }
+
+        // Takes the click-cancelling handlers of pick mode off the pages.
+        private void RemovePickHandlers()
+        {
             foreach (HTMLDocumentEvents2_Event evt in objLstEvt)
             {
                 evt.onclick -= new HTMLDocumentEvents2_onclickEventHandler(iFrameEvent_onclick);
                 evt.onmouseup -= new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
             }
-            HotKeyManager.HotKeyPressed -= new EventHandler<HotKeyEventArgs>(HotKeyManager_HotKeyPressed);
-            EnableWind();
         }
         private void Event(object sender, EventArgs e)
         {
@@ -191,11 +197,7 @@ namespace TALROREL
                     break;
                 }
             }
-            foreach (HTMLDocumentEvents2_Event evt in objLstEvt)
-            {
-                evt.onclick -= new HTMLDocumentEvents2_onclickEventHandler(iFrameEvent_onclick);
-                evt.onmouseup -= new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
-            }
+            RemovePickHandlers();
             HotKeyManager.HotKeyPressed -= new EventHandler<HotKeyEventArgs>(HotKeyManager_HotKeyPressed);
             if (point == null)
             {
