@@ -106,7 +106,7 @@ namespace ORManager.Tests
                 Field<TextBox>(dialog, "txtCustomXPath").Text = tries.Dequeue();
                 Click(dialog, "btnOK");
             };
-            Click(spy, "button1");
+            Click(spy, "btnCustomXPath");
             Assert.Equal("Error: Enter an XPath for the object.\nError: Invalid XPath.\nError: No object found on the page for this XPath.\n", Messages);
             Assert.Equal("//input[@type='checkbox']", Field<TextBox>(spy, "txtCustomXPath").Text);
         });
@@ -116,7 +116,7 @@ namespace ORManager.Tests
         {
             var manager = StartORManager();
             var spy = OpenSpy(manager);
-            spy.GetType().GetMethod("btnSaveToExcel_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(spy, new object[] { spy, EventArgs.Empty });
+            spy.GetType().GetMethod("btnAddToLocal_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(spy, new object[] { spy, EventArgs.Empty });
             Assert.Equal("Error!: No object to save\n", Messages);
             Click(spy, "btnInspectAll");
             var spyTree = Field<TreeView>(spy, "treObjectTree");

@@ -21,7 +21,7 @@ namespace TALROREL
         private XmlElement xmlDocEle;
         private ImageList imglst;
         private List<nint> hwnd = new List<nint>();
-        private mshtml.IHTMLDocument2 it;
+        private mshtml.IHTMLDocument2 objCurrentDoc;
         private string strLocName;
         private string strLocURL;
         private string strBorder = "";
@@ -150,14 +150,14 @@ namespace TALROREL
                 evt.onclick += new HTMLDocumentEvents2_onclickEventHandler(iFrameEvent_onclick);
                 evt.onmouseup += new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
             }
-            MouseHook.MouseAction -= new EventHandler(Event);
-            MouseHook.MouseAction += new EventHandler(Event);
+            MouseHook.MouseAction -= new EventHandler(MouseHook_MouseAction);
+            MouseHook.MouseAction += new EventHandler(MouseHook_MouseAction);
             MouseHook.Start();
         }
 
         private void HotKeyManager_HotKeyPressed(object sender, HotKeyEventArgs e)
         {
-            MouseHook.MouseAction -= new EventHandler(Event);
+            MouseHook.MouseAction -= new EventHandler(MouseHook_MouseAction);
             MouseHook.Stop();
             foreach (var item in hwnd)
             {
@@ -177,9 +177,9 @@ namespace TALROREL
                 evt.onmouseup -= new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
             }
         }
-        private void Event(object sender, EventArgs e)
+        private void MouseHook_MouseAction(object sender, EventArgs e)
         {
-            MouseHook.MouseAction -= new EventHandler(Event);
+            MouseHook.MouseAction -= new EventHandler(MouseHook_MouseAction);
             MouseHook.Stop();
             WindowState = FormWindowState.Normal;
             System.Threading.Thread.Sleep(1000);
@@ -239,7 +239,7 @@ namespace TALROREL
             }
         }
 
-        private Boolean ievt(IHTMLEventObj e)
+        private Boolean iEvent_onclick(IHTMLEventObj e)
         {
             return false;
         }
@@ -301,7 +301,7 @@ namespace TALROREL
                         {
                             if (((IHTMLDocument3)objDoc).documentElement.outerHTML.Contains(oie.outerHTML))
                             {
-                                it = objDoc;
+                                objCurrentDoc = objDoc;
                                 blnContains = true;
                                 break;
                             }
@@ -321,7 +321,7 @@ namespace TALROREL
                                     {
                                         if (((IHTMLDocument3)((IWebBrowser2)item).Document).documentElement.outerHTML.Contains(oie.outerHTML))
                                         {
-                                            it = (IHTMLDocument2)((IWebBrowser2)item).Document;
+                                            objCurrentDoc = (IHTMLDocument2)((IWebBrowser2)item).Document;
                                             break;
                                         }
                                     }
@@ -664,8 +664,8 @@ namespace TALROREL
                         objframe = objXMLDoc.CreateElement("Frame");
                         objframe.SetAttribute("strObjUniq", tmpele.getAttribute("src", 0));
                         objframe.SetAttribute("src", tmpele.getAttribute("src", 0));
-                        objframe.SetAttribute("name", IsValueExist(tmpele, "name"));
-                        objframe.SetAttribute("target", IsValueExist(tmpele, "target"));
+                        objframe.SetAttribute("name", GetAttributeValue(tmpele, "name"));
+                        objframe.SetAttribute("target", GetAttributeValue(tmpele, "target"));
                         objframe.SetAttribute("xpath", "//*[@src=" + XPathLiteral(tmpele.getAttribute("src", 0)) + "]");
                         objPage.AppendChild(objframe);
                     }
@@ -696,7 +696,7 @@ namespace TALROREL
             objNode.AppendChild(objTestObjNode);
         }
 
-        private string IsValueExist(IHTMLElement ele, string strKey)
+        private string GetAttributeValue(IHTMLElement ele, string strKey)
         {
             string strResult = "";
 
@@ -729,19 +729,19 @@ namespace TALROREL
 
             if (item.tagName.ToLower() == "input")
             {
-                if (IsValueExist(item, "type").ToLower() == "button" || IsValueExist(item, "type").ToLower() == "submit")
+                if (GetAttributeValue(item, "type").ToLower() == "button" || GetAttributeValue(item, "type").ToLower() == "submit")
                 {
                     elemnt_name = "BUTTON";
                 }
-                else if (IsValueExist(item, "type").ToLower() == "checkbox")
+                else if (GetAttributeValue(item, "type").ToLower() == "checkbox")
                 {
                     elemnt_name = "CHECKBOX";
                 }
-                else if (IsValueExist(item, "type").ToLower() == "radio")
+                else if (GetAttributeValue(item, "type").ToLower() == "radio")
                 {
                     elemnt_name = "RADIO";
                 }
-                else if (IsValueExist(item, "type").ToLower() == "image")
+                else if (GetAttributeValue(item, "type").ToLower() == "image")
                 {
                     elemnt_name = "IMAGE";
                 }
@@ -789,45 +789,45 @@ namespace TALROREL
             {
                 strObjUniq = item.innerText;
             }
-            else if (IsValueExist(item, "name").Trim().Length != 0)
+            else if (GetAttributeValue(item, "name").Trim().Length != 0)
             {
-                strObjUniq = IsValueExist(item, "name").Trim();
+                strObjUniq = GetAttributeValue(item, "name").Trim();
             }
-            else if (IsValueExist(item, "value").Trim().Length != 0)
+            else if (GetAttributeValue(item, "value").Trim().Length != 0)
             {
-                strObjUniq = IsValueExist(item, "value").Trim();
+                strObjUniq = GetAttributeValue(item, "value").Trim();
             }
-            else if (IsValueExist(item, "alt").Trim().Length != 0)
+            else if (GetAttributeValue(item, "alt").Trim().Length != 0)
             {
-                strObjUniq = IsValueExist(item, "alt").Trim();
+                strObjUniq = GetAttributeValue(item, "alt").Trim();
             }
-            else if (IsValueExist(item, "src").Trim().Length != 0)
+            else if (GetAttributeValue(item, "src").Trim().Length != 0)
             {
-                strObjUniq = IsValueExist(item, "src").Trim();
+                strObjUniq = GetAttributeValue(item, "src").Trim();
             }
             try
             {
                 if (strObjUniq == "")
                 {
-                    if (IsValueExist(item, "title").Trim().Length != 0)
+                    if (GetAttributeValue(item, "title").Trim().Length != 0)
                     {
-                        strObjUniq = IsValueExist(item, "title").Trim();
+                        strObjUniq = GetAttributeValue(item, "title").Trim();
                     }
-                    else if (IsValueExist(item, "id").Trim().Length != 0)
+                    else if (GetAttributeValue(item, "id").Trim().Length != 0)
                     {
                         strObjUniq = item.getAttribute("id", 0).Trim();
                     }
-                    else if (IsValueExist(item, "className").Trim().Length != 0)
+                    else if (GetAttributeValue(item, "className").Trim().Length != 0)
                     {
                         strObjUniq = item.getAttribute("className", 0).Trim();
                     }
-                    else if (IsValueExist(item, "class").Trim().Length != 0)
+                    else if (GetAttributeValue(item, "class").Trim().Length != 0)
                     {
                         strObjUniq = item.getAttribute("class", 0).Trim();
                     }
-                    else if (IsValueExist(item, "value").Trim().Length != 0)
+                    else if (GetAttributeValue(item, "value").Trim().Length != 0)
                     {
-                        strObjUniq = IsValueExist(item, "value").Trim();
+                        strObjUniq = GetAttributeValue(item, "value").Trim();
                     }
                 }
             }
@@ -852,19 +852,19 @@ namespace TALROREL
                 dicObjAttrs.Add("class name", elemnt_name);
                 dicObjAttrs.Add("id", item.id);
                 dicObjAttrs.Add("class", item.className);
-                dicObjAttrs.Add("type", IsValueExist(item, "type"));
+                dicObjAttrs.Add("type", GetAttributeValue(item, "type"));
                 dicObjAttrs.Add("html tag", item.tagName);
                 if (elemnt_name == "IMAGE")
                 {
-                    dicObjAttrs.Add("file name", IsValueExist(item, "src").Split('/')[IsValueExist(item, "src").Split('/').Length - 1]);
+                    dicObjAttrs.Add("file name", GetAttributeValue(item, "src").Split('/')[GetAttributeValue(item, "src").Split('/').Length - 1]);
                 }
-                dicObjAttrs.Add("disabled", IsValueExist(item, "disabled"));
-                dicObjAttrs.Add("name", IsValueExist(item, "name"));
-                dicObjAttrs.Add("maxlength", IsValueExist(item, "maxlength"));
-                dicObjAttrs.Add("value", IsValueExist(item, "value"));
-                dicObjAttrs.Add("alt", IsValueExist(item, "alt"));
-                dicObjAttrs.Add("href", IsValueExist(item, "href"));
-                dicObjAttrs.Add("src", IsValueExist(item, "src"));
+                dicObjAttrs.Add("disabled", GetAttributeValue(item, "disabled"));
+                dicObjAttrs.Add("name", GetAttributeValue(item, "name"));
+                dicObjAttrs.Add("maxlength", GetAttributeValue(item, "maxlength"));
+                dicObjAttrs.Add("value", GetAttributeValue(item, "value"));
+                dicObjAttrs.Add("alt", GetAttributeValue(item, "alt"));
+                dicObjAttrs.Add("href", GetAttributeValue(item, "href"));
+                dicObjAttrs.Add("src", GetAttributeValue(item, "src"));
                 dicObjAttrs.Add("text", item.innerText);
                 dicObjAttrs.Add("innerhtml", item.innerHTML);
                 dicObjAttrs.Add("outerhtml", item.outerHTML);
@@ -876,7 +876,7 @@ namespace TALROREL
             strXPath = "";
             strSystemXPath = "";
             HtmlDocument doc = new HtmlDocument();
-            doc.LoadHtml(((IHTMLDocument3)it).documentElement.outerHTML);
+            doc.LoadHtml(((IHTMLDocument3)objCurrentDoc).documentElement.outerHTML);
             HtmlNode rootNode = doc.DocumentNode;
             for (int i = 0; i < dicObjAttrs.Count; i++)
             {
@@ -986,7 +986,7 @@ namespace TALROREL
                         objAllFrameVar.Add(el);
                     }
                     hwnd.Add((nint)ie.HWND);
-                    it = (IHTMLDocument2)ie.Document;
+                    objCurrentDoc = (IHTMLDocument2)ie.Document;
                     strLocName = ie.LocationName;
                     strLocURL = ie.LocationURL;
                 }
@@ -1813,16 +1813,16 @@ namespace TALROREL
             return ele;
         }
 
-        public IHTMLElement extractTagOfType(IHTMLElement stringOfHTML, string src)
+        public IHTMLElement extractTagOfType(IHTMLElement element, string outerHTML)
         {
             IHTMLElement ele = null;
-            IHTMLElementCollection children = (IHTMLElementCollection)stringOfHTML.children;
+            IHTMLElementCollection children = (IHTMLElementCollection)element.children;
 
             if (children.length > 0)
             {
                 foreach (IHTMLElement child in children)
                 {
-                    if (child.outerHTML.ToLower() == src.ToLower())
+                    if (child.outerHTML.ToLower() == outerHTML.ToLower())
                     {
                         ele = child;
                         break;
@@ -1831,11 +1831,11 @@ namespace TALROREL
                     {
                         if (child.tagName.ToLower() == "frame" || child.tagName.ToLower() == "iframe")
                         {
-                            ele = extractTagOfType(((HTMLFrameElement)child).contentWindow.document.body, src);
+                            ele = extractTagOfType(((HTMLFrameElement)child).contentWindow.document.body, outerHTML);
                         }
                         else
                         {
-                            ele = extractTagOfType(child, src);
+                            ele = extractTagOfType(child, outerHTML);
                         }
                         if (ele != null)
                         {
@@ -1859,10 +1859,10 @@ namespace TALROREL
             }
         }
 
-        private string ElementExistinXML(XmlElement strPageName, string strObjectType, string strObjectName, string strCheckAttr)
+        private string ElementExistinXML(XmlElement objPage, string strObjectType, string strObjectName, string strCheckAttr)
         {
             Boolean blnResult = false;
-            XmlNodeList nodes = strPageName.SelectNodes(".//" + strObjectType);
+            XmlNodeList nodes = objPage.SelectNodes(".//" + strObjectType);
             foreach (XmlElement item in nodes)
             {
                 if (item.GetAttribute(strCheckAttr).ToLower() == strObjectName.ToLower())
@@ -1874,7 +1874,7 @@ namespace TALROREL
 
             if (blnResult)
             {
-                return ElementExistinXML(strPageName, strObjectType, strObjectName + "_1", strCheckAttr);
+                return ElementExistinXML(objPage, strObjectType, strObjectName + "_1", strCheckAttr);
             }
             else
             {

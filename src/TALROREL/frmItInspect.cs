@@ -20,7 +20,7 @@ namespace Web_Sniffer
   public partial class frmItInspect : System.Windows.Forms.Form
   {
     private static mshtml.IHTMLStyle itemStyle = null;
-    mshtml.IHTMLDocument2 it;
+    mshtml.IHTMLDocument2 objCurrentDoc;
     mshtml.HTMLDocumentEvents2_Event iEvent;
     private List<HTMLDocumentEvents2_Event> objLstEvt = new List<HTMLDocumentEvents2_Event>();
     private List<mshtml.IHTMLDocument2> objLstDoc = new List<mshtml.IHTMLDocument2>();
@@ -28,7 +28,7 @@ namespace Web_Sniffer
     mshtml.IHTMLElement gblele;
     private static string objectBorder = "";
     private static string objectBackground = "transparent";
-    private SHDocVw.WebBrowser itt;
+    private SHDocVw.WebBrowser objBrowser;
     private static string strSystemXPath;
     private static string strXPath;
     [DllImport("user32.dll")]
@@ -55,7 +55,7 @@ namespace Web_Sniffer
     private TextBox txtGridValue;
     private Button btnCopy;
     private Button btnHighlight;
-    private Button button1;
+    private Button btnCustomXPath;
     private TextBox txtCustomXPath;
     private DataGridViewTextBoxColumn Cell1;
     private DataGridViewTextBoxColumn Cell2;
@@ -72,7 +72,7 @@ namespace Web_Sniffer
       Program.isfrmInspectOpen = true;
       ReturnDocObj();
 
-      iEvent = (mshtml.HTMLDocumentEvents2_Event)it;
+      iEvent = (mshtml.HTMLDocumentEvents2_Event)objCurrentDoc;
       this.ownerForm = ownerForm;
     }
 
@@ -118,11 +118,11 @@ namespace Web_Sniffer
       {
         evt.onmouseover -= new HTMLDocumentEvents2_onmouseoverEventHandler(iEvent_onmouseover);
         evt.onmouseout -= new HTMLDocumentEvents2_onmouseoutEventHandler(item_onmouseout);
-        evt.onclick -= new HTMLDocumentEvents2_onclickEventHandler(ievt);
+        evt.onclick -= new HTMLDocumentEvents2_onclickEventHandler(iEvent_onclick);
         evt.onmouseup -= new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
         evt.onmouseover += new HTMLDocumentEvents2_onmouseoverEventHandler(iEvent_onmouseover);
         evt.onmouseout += new HTMLDocumentEvents2_onmouseoutEventHandler(item_onmouseout);
-        evt.onclick += new HTMLDocumentEvents2_onclickEventHandler(ievt);
+        evt.onclick += new HTMLDocumentEvents2_onclickEventHandler(iEvent_onclick);
         evt.onmouseup += new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
       }
     }
@@ -131,7 +131,7 @@ namespace Web_Sniffer
     {
       if (gblele != null)
       {
-        if (gblele.tagName.ToLower() == "input" && IsValueExist(gblele, "type").ToLower() == "text")
+        if (gblele.tagName.ToLower() == "input" && GetAttributeValue(gblele, "type").ToLower() == "text")
           gblele.style.backgroundColor = "transparent";
         else
           gblele.style.border = objectBorder;
@@ -141,7 +141,7 @@ namespace Web_Sniffer
       {
         evt.onmouseover -= new HTMLDocumentEvents2_onmouseoverEventHandler(iEvent_onmouseover);
         evt.onmouseout -= new HTMLDocumentEvents2_onmouseoutEventHandler(item_onmouseout);
-        evt.onclick -= new HTMLDocumentEvents2_onclickEventHandler(ievt);
+        evt.onclick -= new HTMLDocumentEvents2_onclickEventHandler(iEvent_onclick);
         evt.onmouseup -= new HTMLDocumentEvents2_onmouseupEventHandler(MainWindow_onmouseup);
       }
       HotKeyManager.HotKeyPressed -= HotKeyManager_HotKeyPressed;
@@ -196,7 +196,7 @@ namespace Web_Sniffer
         }
       }
     }
-    private bool ievt(IHTMLEventObj e)
+    private bool iEvent_onclick(IHTMLEventObj e)
     {
       if (btnHighlight.Enabled == false)
         btnHighlight.Enabled = true;
@@ -213,7 +213,7 @@ namespace Web_Sniffer
         {
           if (gblele != null)
           {
-            if (gblele.tagName.ToLower() == "input" && IsValueExist(gblele, "type").ToLower() == "text")
+            if (gblele.tagName.ToLower() == "input" && GetAttributeValue(gblele, "type").ToLower() == "text")
             {
               gblele.style.backgroundColor = objectBackground;
             }
@@ -229,7 +229,7 @@ namespace Web_Sniffer
         }
         finally
         {
-          if (gblele != null && gblele.tagName.ToLower() == "input" && IsValueExist(gblele, "type").ToLower() == "text")
+          if (gblele != null && gblele.tagName.ToLower() == "input" && GetAttributeValue(gblele, "type").ToLower() == "text")
           {
             gblele.style.backgroundColor = "transparent";
           }
@@ -252,7 +252,7 @@ namespace Web_Sniffer
         {
           if (gblele != null)
           {
-            if (gblele.tagName.ToLower() == "input" && IsValueExist(e.srcElement, "type").ToLower() == "text")
+            if (gblele.tagName.ToLower() == "input" && GetAttributeValue(e.srcElement, "type").ToLower() == "text")
             {
               gblele.style.backgroundColor = objectBackground;
             }
@@ -269,7 +269,7 @@ namespace Web_Sniffer
         }
         finally
         {
-          if (gblele != null && gblele.tagName.ToLower() == "input" && IsValueExist(gblele, "type").ToLower() == "text")
+          if (gblele != null && gblele.tagName.ToLower() == "input" && GetAttributeValue(gblele, "type").ToLower() == "text")
           {
             gblele.style.backgroundColor = "transparent";
           }
@@ -299,7 +299,7 @@ namespace Web_Sniffer
             objectBackground = gblele.style.backgroundColor;
           }
         }
-        if (gblele.tagName.ToLower() == "input" && IsValueExist(gblele, "type").ToLower() == "text")
+        if (gblele.tagName.ToLower() == "input" && GetAttributeValue(gblele, "type").ToLower() == "text")
         {
           ele.style.backgroundColor = "LimeGreen";
         }
@@ -350,13 +350,13 @@ namespace Web_Sniffer
           strObjType = "ELEMENT";
 
         if (ele.tagName.ToLower() == "input")
-          if (IsValueExist(ele, "type").ToLower() == "button" || IsValueExist(ele, "type").ToLower() == "submit")
+          if (GetAttributeValue(ele, "type").ToLower() == "button" || GetAttributeValue(ele, "type").ToLower() == "submit")
             strObjType = "BUTTON";
-          else if (IsValueExist(ele, "type").ToLower() == "checkbox")
+          else if (GetAttributeValue(ele, "type").ToLower() == "checkbox")
             strObjType = "CHECKBOX";
-          else if (IsValueExist(ele, "type").ToLower() == "radio")
+          else if (GetAttributeValue(ele, "type").ToLower() == "radio")
             strObjType = "RADIO";
-          else if (IsValueExist(ele, "type").ToLower() == "image")
+          else if (GetAttributeValue(ele, "type").ToLower() == "image")
             strObjType = "IMAGE";
           else
             strObjType = "TEXTBOX";
@@ -389,17 +389,17 @@ namespace Web_Sniffer
         dataGridView1.Rows.Add("class name", strObjType);
         dataGridView1.Rows.Add("id", ele.id);
         dataGridView1.Rows.Add("class", ele.className);
-        dataGridView1.Rows.Add("type", IsValueExist(ele, "type"));
+        dataGridView1.Rows.Add("type", GetAttributeValue(ele, "type"));
         dataGridView1.Rows.Add("html tag", ele.tagName);
         if (strObjType == "IMAGE")
-          dataGridView1.Rows.Add("file name", IsValueExist(ele, "src").Split('/')[IsValueExist(ele, "src").Split('/').Length - 1]);
-        dataGridView1.Rows.Add("disabled", IsValueExist(ele, "disabled"));
-        dataGridView1.Rows.Add("name", IsValueExist(ele, "name"));
-        dataGridView1.Rows.Add("maxlength", IsValueExist(ele, "maxlength"));
-        dataGridView1.Rows.Add("value", IsValueExist(ele, "value"));
-        dataGridView1.Rows.Add("alt", IsValueExist(ele, "alt"));
-        dataGridView1.Rows.Add("href", IsValueExist(ele, "href"));
-        dataGridView1.Rows.Add("src", IsValueExist(ele, "src"));
+          dataGridView1.Rows.Add("file name", GetAttributeValue(ele, "src").Split('/')[GetAttributeValue(ele, "src").Split('/').Length - 1]);
+        dataGridView1.Rows.Add("disabled", GetAttributeValue(ele, "disabled"));
+        dataGridView1.Rows.Add("name", GetAttributeValue(ele, "name"));
+        dataGridView1.Rows.Add("maxlength", GetAttributeValue(ele, "maxlength"));
+        dataGridView1.Rows.Add("value", GetAttributeValue(ele, "value"));
+        dataGridView1.Rows.Add("alt", GetAttributeValue(ele, "alt"));
+        dataGridView1.Rows.Add("href", GetAttributeValue(ele, "href"));
+        dataGridView1.Rows.Add("src", GetAttributeValue(ele, "src"));
         dataGridView1.Rows.Add("text", ele.innerText);
         dataGridView1.Rows.Add("innerhtml", ele.innerHTML);
         dataGridView1.Rows.Add("outerhtml", ele.outerHTML);
@@ -465,7 +465,7 @@ namespace Web_Sniffer
       }
       return strXPath;
     }
-    private string IsValueExist(IHTMLElement ele, string strKey)
+    private string GetAttributeValue(IHTMLElement ele, string strKey)
     {
       string strVal = "";
       try
@@ -485,13 +485,12 @@ namespace Web_Sniffer
       hwnd.Clear();
       foreach (SHDocVw.WebBrowser browser in shellWindows)
       {
-        string document = System.IO.Path.GetFileNameWithoutExtension(browser.FullName).ToLower();
-        if (document.Equals("iexplore"))
+        string filename = System.IO.Path.GetFileNameWithoutExtension(browser.FullName).ToLower();
+        if (filename.Equals("iexplore"))
         {
           objLstDoc.Add((IHTMLDocument2)browser.Document);
-          IHTMLDocument2 doc = (IHTMLDocument2)browser.Document;
           hwnd.Add((System.IntPtr)browser.HWND);
-          it = (IHTMLDocument2)browser.Document;
+          objCurrentDoc = (IHTMLDocument2)browser.Document;
         }
       }
     }
@@ -540,11 +539,11 @@ namespace Web_Sniffer
       this.WindowState = FormWindowState.Normal;
     }
 
-    private void button1_Click(object sender, EventArgs e)
+    private void btnCustomXPath_Click(object sender, EventArgs e)
     {
       Custom_XPath cp = new Custom_XPath(strXPath, strSystemXPath, (IHTMLDocument2)gblele.document);
       cp.ShowDialog();
-      txtCustomXPath.Text = cp.MyString;
+      txtCustomXPath.Text = cp.CustomXPath;
     }
 
     private void btnInspectAll_Click(object sender, EventArgs e)
@@ -589,10 +588,10 @@ namespace Web_Sniffer
       TreeNode tblNd = new TreeNode();
       TreeNode eltNd = new TreeNode();
 
-      IHTMLElementCollection objColelctn = it.body.all;
-      foreach (IHTMLElement ele in objColelctn)
+      IHTMLElementCollection objCollection = objCurrentDoc.body.all;
+      foreach (IHTMLElement ele in objCollection)
       {
-        if (ele.tagName.ToLower() != "script" && ele.tagName.ToLower() != "option" && IsValueExist(ele, "type") != "hidden")
+        if (ele.tagName.ToLower() != "script" && ele.tagName.ToLower() != "option" && GetAttributeValue(ele, "type") != "hidden")
         {
           strObjType = "";
           strObjAlias = "";
@@ -601,15 +600,15 @@ namespace Web_Sniffer
           if (ele.tagName.ToLower() == "div" || ele.tagName.ToLower() == "h1" || ele.tagName.ToLower() == "h2" || ele.tagName.ToLower() == "h3" || ele.tagName.ToLower() == "h4" || ele.tagName.ToLower() == "h5" || ele.tagName.ToLower() == "h6" || ele.tagName.ToLower() == "span" || ele.tagName.ToLower() == "li" || ele.tagName.ToLower() == "p" || ele.tagName.ToLower() == "strong" || ele.tagName.ToLower() == "td" || ele.tagName.ToLower() == "tr")
             strObjType = "ELEMENT";
           if (ele.tagName.ToLower() == "input")
-            if (IsValueExist(ele, "type").ToLower() == "button" || IsValueExist(ele, "type").ToLower() == "submit")
+            if (GetAttributeValue(ele, "type").ToLower() == "button" || GetAttributeValue(ele, "type").ToLower() == "submit")
             {
               strObjType = "BUTTON";
             }
-            else if (IsValueExist(ele, "type").ToLower() == "checkbox")
+            else if (GetAttributeValue(ele, "type").ToLower() == "checkbox")
               strObjType = "CHECKBOX";
-            else if (IsValueExist(ele, "type").ToLower() == "radio")
+            else if (GetAttributeValue(ele, "type").ToLower() == "radio")
               strObjType = "RADIO";
-            else if (IsValueExist(ele, "type").ToLower() == "image")
+            else if (GetAttributeValue(ele, "type").ToLower() == "image")
               strObjType = "IMAGE";
             else
               strObjType = "TEXTBOX";
@@ -625,14 +624,14 @@ namespace Web_Sniffer
 
           if (ele.tagName.ToLower() == "select")
             strObjType = "COMBOBOX";
-          if (IsValueExist(ele, "name").Length != 0)
-            strObjAlias = IsValueExist(ele, "name");
-          else if (IsValueExist(ele, "value").Length != 0)
-            strObjAlias = IsValueExist(ele, "value");
-          else if (IsValueExist(ele, "alt").Length != 0)
-            strObjAlias = IsValueExist(ele, "alt");
-          else if (IsValueExist(ele, "src").Length != 0)
-            strObjAlias = IsValueExist(ele, "src");
+          if (GetAttributeValue(ele, "name").Length != 0)
+            strObjAlias = GetAttributeValue(ele, "name");
+          else if (GetAttributeValue(ele, "value").Length != 0)
+            strObjAlias = GetAttributeValue(ele, "value");
+          else if (GetAttributeValue(ele, "alt").Length != 0)
+            strObjAlias = GetAttributeValue(ele, "alt");
+          else if (GetAttributeValue(ele, "src").Length != 0)
+            strObjAlias = GetAttributeValue(ele, "src");
 
           try
           {
@@ -839,7 +838,7 @@ namespace Web_Sniffer
       this.Cursor = Cursors.Arrow;
     }
 
-    private void btnSaveToExcel_Click(object sender, EventArgs e)
+    private void btnAddToLocal_Click(object sender, EventArgs e)
     {
       if (gblele != null)
       {
@@ -857,13 +856,13 @@ namespace Web_Sniffer
       {
         btnAddToLocal.Enabled = true;
         btnHighlight.Enabled = true;
-        button1.Enabled = true;
+        btnCustomXPath.Enabled = true;
       }
       else
       {
         btnAddToLocal.Enabled = false;
         btnHighlight.Enabled = false;
-        button1.Enabled = false;
+        btnCustomXPath.Enabled = false;
       }
     }
 
@@ -952,7 +951,7 @@ namespace Web_Sniffer
       this.txtGridValue = new System.Windows.Forms.TextBox();
       this.btnCopy = new System.Windows.Forms.Button();
       this.btnHighlight = new System.Windows.Forms.Button();
-      this.button1 = new System.Windows.Forms.Button();
+      this.btnCustomXPath = new System.Windows.Forms.Button();
       this.txtCustomXPath = new System.Windows.Forms.TextBox();
       this.btnInspectAll = new System.Windows.Forms.Button();
       this.plWaitBox = new System.Windows.Forms.Panel();
@@ -1031,16 +1030,16 @@ namespace Web_Sniffer
       this.btnHighlight.UseVisualStyleBackColor = true;
       this.btnHighlight.Click += new System.EventHandler(this.btnHighlight_Click);
       // 
-      // button1
+      // btnCustomXPath
       // 
-      this.button1.Enabled = false;
-      this.button1.Location = new System.Drawing.Point(221, 412);
-      this.button1.Name = "button1";
-      this.button1.Size = new System.Drawing.Size(101, 23);
-      this.button1.TabIndex = 7;
-      this.button1.Text = "Custom XPath";
-      this.button1.UseVisualStyleBackColor = true;
-      this.button1.Click += new System.EventHandler(this.button1_Click);
+      this.btnCustomXPath.Enabled = false;
+      this.btnCustomXPath.Location = new System.Drawing.Point(221, 412);
+      this.btnCustomXPath.Name = "btnCustomXPath";
+      this.btnCustomXPath.Size = new System.Drawing.Size(101, 23);
+      this.btnCustomXPath.TabIndex = 7;
+      this.btnCustomXPath.Text = "Custom XPath";
+      this.btnCustomXPath.UseVisualStyleBackColor = true;
+      this.btnCustomXPath.Click += new System.EventHandler(this.btnCustomXPath_Click);
       // 
       // txtCustomXPath
       // 
@@ -1099,7 +1098,7 @@ namespace Web_Sniffer
       this.btnAddToLocal.TabIndex = 13;
       this.btnAddToLocal.Text = "Add To Local";
       this.btnAddToLocal.UseVisualStyleBackColor = true;
-      this.btnAddToLocal.Click += new System.EventHandler(this.btnSaveToExcel_Click);
+      this.btnAddToLocal.Click += new System.EventHandler(this.btnAddToLocal_Click);
       // 
       // treObjectTree
       // 
@@ -1145,7 +1144,7 @@ namespace Web_Sniffer
       this.Controls.Add(this.plWaitBox);
       this.Controls.Add(this.btnInspectAll);
       this.Controls.Add(this.txtCustomXPath);
-      this.Controls.Add(this.button1);
+      this.Controls.Add(this.btnCustomXPath);
       this.Controls.Add(this.btnHighlight);
       this.Controls.Add(this.btnCopy);
       this.Controls.Add(this.txtGridValue);

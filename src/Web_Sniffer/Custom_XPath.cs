@@ -18,7 +18,7 @@ namespace Web_Sniffer
             txtCustomXPath.Text = strXPath;
         }
 
-        public string MyString { get; private set; } = "";
+        public string CustomXPath { get; private set; } = "";
 
         private void btnOK_Click(object sender, EventArgs e)
         {
@@ -42,7 +42,7 @@ namespace Web_Sniffer
                 MessageBox.Show("Invalid XPath.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            MyString = txtCustomXPath.Text.Trim();
+            CustomXPath = txtCustomXPath.Text.Trim();
             DialogResult = DialogResult.OK;
         }
     }
