@@ -141,7 +141,7 @@ namespace TALROREL
             WindowState = FormWindowState.Minimized;
             foreach (var item in hwnd)
             {
-                EnableWindow((nint)item, false);
+                EnableWindow(item, false);
             }
             foreach (HTMLDocumentEvents2_Event evt in objLstEvt)
             {
@@ -161,7 +161,7 @@ namespace TALROREL
             MouseHook.Stop();
             foreach (var item in hwnd)
             {
-                EnableWindow((nint)item, true);
+                EnableWindow(item, true);
             }
             RemovePickHandlers();
             HotKeyManager.HotKeyPressed -= new EventHandler<HotKeyEventArgs>(HotKeyManager_HotKeyPressed);
@@ -185,7 +185,7 @@ namespace TALROREL
             System.Threading.Thread.Sleep(1000);
             foreach (var item in hwnd)
             {
-                EnableWindow((nint)item, true);
+                EnableWindow(item, true);
             }
 
             IHTMLElement point = null;
@@ -246,7 +246,6 @@ namespace TALROREL
 
         private void iEvent_onmouseover(IHTMLEventObj e)
         {
-            gblele = null;
             gblele = e.srcElement;
             strBorder = gblele.style.border;
 
@@ -933,9 +932,8 @@ namespace TALROREL
 
         private bool iFrameEvent_onclick(IHTMLEventObj pEvtObj)
         {
-            var EventObj = pEvtObj;
-            EventObj.cancelBubble = true;
-            EventObj.returnValue = false;
+            pEvtObj.cancelBubble = true;
+            pEvtObj.returnValue = false;
             return true;
         }
 
@@ -985,7 +983,7 @@ namespace TALROREL
                     {
                         objAllFrameVar.Add(el);
                     }
-                    hwnd.Add((nint)ie.HWND);
+                    hwnd.Add(ie.HWND);
                     objCurrentDoc = (IHTMLDocument2)ie.Document;
                     strLocName = ie.LocationName;
                     strLocURL = ie.LocationURL;
@@ -1693,7 +1691,7 @@ namespace TALROREL
             Dictionary<string, string> dicAttrValues = new Dictionary<string, string>();
             for (int i = 0; i < dtaObjProps.Rows.Count - 1; i++)
             {
-                dicAttrValues.Add((string)dtaObjProps["PropName", i].Value.ToString(), (string)dtaObjProps["PropVal", i].Value.ToString());
+                dicAttrValues.Add(dtaObjProps["PropName", i].Value.ToString(), dtaObjProps["PropVal", i].Value.ToString());
                 if (dicAttrValues[dtaObjProps["PropName", i].Value.ToString()] == "")
                 {
                     dicAttrValues[dtaObjProps["PropName", i].Value.ToString()] = null;
@@ -1702,9 +1700,6 @@ namespace TALROREL
 
             foreach (IHTMLDocument2 doc in objAllBrowserInst)
             {
-                HtmlDocument doc2 = new HtmlDocument();
-                doc2.LoadHtml(((IHTMLDocument3)doc).documentElement.outerHTML);
-                HtmlNode rootNode = doc2.DocumentNode;
                 try
                 {
                     foreach (IHTMLElement tmp in ((IHTMLDocument3)doc).getElementsByTagName(dicAttrValues["html tag"]))
@@ -1785,9 +1780,6 @@ namespace TALROREL
             IHTMLElement ele = null;
             foreach (IHTMLDocument2 doc in objAllBrowserInst)
             {
-                HtmlDocument doc2 = new HtmlDocument();
-                doc2.LoadHtml(((IHTMLDocument3)doc).documentElement.outerHTML);
-                HtmlNode rootNode = doc2.DocumentNode;
                 foreach (IHTMLElement tmp in ((IHTMLDocument3)doc).getElementsByTagName(strHtmltag))
                 {
                     if (tmp.outerHTML == outerHTML)

@@ -177,7 +177,7 @@ namespace Web_Sniffer
         IHTMLWindow2 fwindow = (IHTMLWindow2)frms.item(ref varindex);
         try
         {
-          IHTMLDocument2 ifrmDom = (IHTMLDocument2)fwindow.document;
+          IHTMLDocument2 ifrmDom = fwindow.document;
           IHTMLElementCollection frames = ((IHTMLDocument3)ifrmDom).getElementsByTagName("iframe");
           foreach (IHTMLElement e in frames)
           {
@@ -188,7 +188,7 @@ namespace Web_Sniffer
           }
 
           objLstEvt.Add((HTMLDocumentEvents2_Event)ifrmDom);
-          addinnerframe((IHTMLDocument2)ifrmDom);
+          addinnerframe(ifrmDom);
         }
         catch (Exception ex)
         {
@@ -235,7 +235,6 @@ namespace Web_Sniffer
           }
         }
 
-        gblele = null;
         gblele = e.srcElement;
 
         HighlightText(gblele, e);
@@ -423,7 +422,6 @@ namespace Web_Sniffer
     {
       strXPath = "";
       strSystemXPath = "";
-      List<string> lstproperty = new List<string>();
       HtmlAgilityPack.HtmlDocument htmlDoc = new HtmlAgilityPack.HtmlDocument();
       htmlDoc.LoadHtml(((IHTMLDocument3)gblele.document).documentElement.outerHTML);
       HtmlAgilityPack.HtmlNode rootNode = htmlDoc.DocumentNode;
@@ -437,7 +435,6 @@ namespace Web_Sniffer
             {
               if (rootNode.SelectNodes("//*[@" + dataGridView1["Cell1", i].Value + "=" + TALROREL.ORManager.XPathLiteral(dataGridView1["Cell2", i].Value.ToString()) + "]").Count == 1)
               {
-                HtmlAgilityPack.HtmlNode node = rootNode.SelectNodes("//*[@" + dataGridView1["Cell1", i].Value + "=" + TALROREL.ORManager.XPathLiteral(dataGridView1["Cell2", i].Value.ToString()) + "]")[0];
                 strXPath = "//*[@" + dataGridView1["Cell1", i].Value + "=" + TALROREL.ORManager.XPathLiteral(dataGridView1["Cell2", i].Value.ToString()) + "]";
                 strSystemXPath = rootNode.SelectNodes(strXPath)[0].XPath.Replace("/", "//");
                 break;
@@ -449,7 +446,6 @@ namespace Web_Sniffer
               {
                 if (rootNode.SelectNodes("//*[" + dataGridView1["Cell1", i].Value + "()=" + TALROREL.ORManager.XPathLiteral(dataGridView1["Cell2", i].Value.ToString()) + "]").Count == 1)
                 {
-                  HtmlAgilityPack.HtmlNode node = rootNode.SelectNodes("//*[" + dataGridView1["Cell1", i].Value + "()=" + TALROREL.ORManager.XPathLiteral(dataGridView1["Cell2", i].Value.ToString()) + "]")[0];
                   strXPath = "//*[" + dataGridView1["Cell1", i].Value + "()=" + TALROREL.ORManager.XPathLiteral(dataGridView1["Cell2", i].Value.ToString()) + "]";
                   strSystemXPath = rootNode.SelectNodes(strXPath)[0].XPath.Replace("/", "//");
                   break;
@@ -572,8 +568,6 @@ namespace Web_Sniffer
       int i = 0;
       string strObjType = "";
       string strObjAlias = "";
-      List<string> lstPropName = new List<string>();
-      List<string> lstPropValue = new List<string>();
 
       if (File.Exists(Path.Combine(System.Environment.CurrentDirectory, "ObjRep.txt")))
         File.Delete(Path.Combine(System.Environment.CurrentDirectory, "ObjRep.txt"));
