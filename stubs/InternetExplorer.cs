@@ -15,6 +15,7 @@ namespace SHDocVw
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
     using mshtml;
+    using TALROREL;
 
     public class ShellWindows : IEnumerable
     {
@@ -167,7 +168,7 @@ namespace SHDocVw
         // A key pressed in the window: a registered hot key goes as WM_HOTKEY to the window that registered it.
         public bool PressKey(Keys keyData)
         {
-            uint modifiers = (keyData.HasFlag(Keys.Alt) ? 1u : 0) | (keyData.HasFlag(Keys.Control) ? 2u : 0) | (keyData.HasFlag(Keys.Shift) ? 4u : 0);
+            uint modifiers = (uint)((keyData.HasFlag(Keys.Alt) ? KeyModifiers.Alt : 0) | (keyData.HasFlag(Keys.Control) ? KeyModifiers.Control : 0) | (keyData.HasFlag(Keys.Shift) ? KeyModifiers.Shift : 0));
             uint key = (uint)(keyData & Keys.KeyCode);
             if (!StandInHotKeyOwner(modifiers, key, out IntPtr hWnd, out int id))
             {
