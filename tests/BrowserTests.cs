@@ -7,8 +7,8 @@ using static ORManager.Tests.Ui;
 
 namespace ORManager.Tests
 {
-    // Jobs 1, 2, 3 and 9: the OR Manager window with the pages of the stand-in browser.
-    public class BrowserJobsTests
+    // Start, Add by click, Shift+Esc and Locate: the OR Manager window with the pages of the stand-in browser.
+    public class BrowserTests
     {
         [Fact]
         public void StartShowsTheTestObjectsRoot() => Run(() =>

@@ -8,8 +8,8 @@ using static ORManager.Tests.Ui;
 
 namespace ORManager.Tests
 {
-    // Jobs 4 to 8, 10 and 11: the repository in the OR Manager window.
-    public class RepositoryJobsTests
+    // Select, rename, edit, move, remove, the File menu and the single Spy window: the repository in the OR Manager window.
+    public class RepositoryTests
     {
         private static string OpenRepository(TALROREL.ORManager manager)
         {

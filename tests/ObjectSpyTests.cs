@@ -7,8 +7,8 @@ using static ORManager.Tests.Ui;
 
 namespace ORManager.Tests
 {
-    // Jobs 12 to 18: the Object Spy opened from OR Manager, with the form page open in the stand-in browser.
-    public class SpyJobsTests
+    // The Object Spy opened from OR Manager, with the form page open in the stand-in browser.
+    public class ObjectSpyTests
     {
         private static Web_Sniffer.frmItInspect OpenSpy(TALROREL.ORManager manager)
         {
